@@ -1,0 +1,5 @@
+public enum ECompareType {
+	Low,
+	Same,
+	High,
+}

@@ -1,0 +1,15 @@
+public enum GDE_Mouse_Type {
+	GDE_Wheel,
+	GDE_Mouse_Tui,
+	GDE_Mouse_Rui,
+	GDE_Mouse_Squirrel,
+	GDE_Mouse_GoldenHamster,
+	GDE_Mouse_GuineaPig,
+	GDE_Mouse_Mice,
+	GDE_Mouse_DwarfHamster,
+	GDE_Mouse_Roboroboski,
+	GDE_Mouse_Hedgehog,
+	GDE_Mouse_Gerbil,
+	GDE_Mouse_FlyingSquirrel,
+	GDE_Mouse_Rabbit,
+}

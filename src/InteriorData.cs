@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class InteriorData {
+	public GDE_Interior_Type				type;
+	public int								iCostum;
+}

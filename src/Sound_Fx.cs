@@ -1,0 +1,3 @@
+public enum Sound_Fx {
+	farm_sprout,
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class StockBoughtData {
+	public int								Id;
+	public DateTime							timeBought;
+}
