@@ -970,9 +970,9 @@ public class MouseManager : MonoSingleton<MouseManager> {
 		} else {
 			//(더 작은 가격을 계산하기 위한)multiple 
 			int _iCurTempMul = _iLv % 10;
-			// This is _iLv/10 truncated through a float, so level 27 gives 2 and the case 7
-			// constant 13 is used.
-			long _iCurMul = (long)(_iLv * 0.1f);
+			// Each constant is the multiplier + 1 at the first level of its residue from 6 to 15,
+			// so the count of tens starts at level 6: level 27 gives 2 and the case 7 constant 13.
+			long _iCurMul = (_iLv - 6) / 10;
 			switch(_iCurTempMul) {
 				case 0:
 					fTotal = Cal_Power(23, _iCurMul);
@@ -1079,13 +1079,12 @@ public class MouseManager : MonoSingleton<MouseManager> {
 		CalTempData.Add((long)_mouseInfo.dbData.Power);	//현재 값에 db에 있는 파워 더하기
 		long _uilvCal = 0;									//현재 레벨에 맞는 증가 값 만큼 파워 증가 시키고
 		// More than 9 levels uses the difference of two cumulative values. Fewer levels step per
-		// level starting at the current iLv, so the formula at i = iLv is not the same as
-		// Cal_MulPower's index, which starts at 1.
+		// level through iLv + 1 to iLv + _iUpLv, with Cal_MulPower's index, which starts at 1.
 		if(_iUpLv > 9) {
 			_uilvCal = Cal_MulPower(_mouseInfo.iLv + _iUpLv) - Cal_MulPower(_mouseInfo.iLv);
 		}
 		else {
-			for(int i = _mouseInfo.iLv; i < (_mouseInfo.iLv + _iUpLv); i++) {
+			for(int i = _mouseInfo.iLv + 1; i <= (_mouseInfo.iLv + _iUpLv); i++) {
 				//소수점 내림
 				_uilvCal += (long)(i * 0.3) + 1;
 			}
