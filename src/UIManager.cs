@@ -28,7 +28,6 @@ public class UIManager : MonoSingleton<UIManager> {
 
 	// The open window and popup
 	public string							OpenWindow;
-	public PopUpBtnType						PopUpType;
 	public string							PopUpTitle;
 	public string							PopUpText;
 	public Action							PopUpOk;
@@ -66,11 +65,10 @@ public class UIManager : MonoSingleton<UIManager> {
 	}
 
 	public void TryOpenPopUp(PopUpBtnType _eType, string _strTitle, string _strText, Action _onOk) {
-		PopUpType = _eType;
 		PopUpTitle = _strTitle;
 		PopUpText = _strText;
 		PopUpOk = _onOk;
-		Debug.Log("PopUp " + _strTitle + " : " + _strText);
+		Debug.Log("PopUp " + _eType + " " + _strTitle + " : " + _strText);
 	}
 
 	public void Btn_Shop() {

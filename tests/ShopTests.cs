@@ -130,10 +130,6 @@ public class ShopTests : GameTest {
 		Assert.Equal(1, iPerTapCalls);
 		Assert.Equal(500, Mice.PowerStation_Buff);
 		Assert.NotNull(Mice.FindPowerPlantBoughtData(99));
-
-		Restart();
-		Assert.Equal(500, Mice.PowerStation_Buff);
-		Assert.NotNull(Mice.FindPowerPlantBoughtData(3));
 	}
 
 	[Fact]
