@@ -169,7 +169,6 @@ namespace UnityEngine {
 				return null;
 			}
 			TextAsset asset = new TextAsset();
-			asset.name = _strPath;
 			asset.text = File.ReadAllText(files[0]);
 			return asset;
 		}
