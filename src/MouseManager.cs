@@ -972,25 +972,27 @@ public class MouseManager : MonoSingleton<MouseManager> {
 			int _iCurTempMul = _iLv % 10;
 			// Each constant is the multiplier + 1 at the first level of its residue from 6 to 15,
 			// so the count of tens starts at level 6: level 27 gives 2 and the case 7 constant 13.
+			// Ten levels on, the multiplier grows by the constant + 30 for residues 6 to 9, but by
+			// 1, 2, 3, 4, 6 and 8 less for residues 0 to 5, which those cases take off a ten.
 			long _iCurMul = (_iLv - 6) / 10;
 			switch(_iCurTempMul) {
 				case 0:
-					fTotal = Cal_Power(23, _iCurMul);
+					fTotal = Cal_Power(23, _iCurMul) - _iCurMul;
 					break;
 				case 1:
-					fTotal = Cal_Power(27, _iCurMul);
+					fTotal = Cal_Power(27, _iCurMul) - 2 * _iCurMul;
 					break;
 				case 2:
-					fTotal = Cal_Power(31, _iCurMul);
+					fTotal = Cal_Power(31, _iCurMul) - 3 * _iCurMul;
 					break;
 				case 3:
-					fTotal = Cal_Power(35, _iCurMul);
+					fTotal = Cal_Power(35, _iCurMul) - 4 * _iCurMul;
 					break;
 				case 4:
-					fTotal = Cal_Power(40, _iCurMul);
+					fTotal = Cal_Power(40, _iCurMul) - 6 * _iCurMul;
 					break;
 				case 5:
-					fTotal = Cal_Power(45, _iCurMul);
+					fTotal = Cal_Power(45, _iCurMul) - 8 * _iCurMul;
 					break;
 				case 6:
 					fTotal = Cal_Power(10, _iCurMul);
@@ -1177,7 +1179,7 @@ public class MouseManager : MonoSingleton<MouseManager> {
 			long _iCalResult = _uilUpSum2 * _iCurLv + _uilUpSum + _iUpLv * _uilCurCal;
 			
 			price.Clear();
-			price.Add(_mouseinfo.dbData.Price, _mouseinfo.dbData.Price_Unit);
+			price.Add((long)_mouseinfo.dbData.Price * _iUpLv, _mouseinfo.dbData.Price_Unit);
 			// price and CalTempData are shared fields. The returned BigData is overwritten by the
 			// next call, so callers copy it through GetData() right away.
 			price.Mul(CalTempData.GetData(), _iCalResult);

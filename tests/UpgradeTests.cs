@@ -81,10 +81,11 @@ public class UpgradeTests : GameTest {
 		StartGame();
 		MouseInfo tui = Mice.GetMouseInfo(GDE_Mouse_Type.GDE_Mouse_Tui);
 		Assert.Equal(0, Mice.Calculation_AllPrice(tui, 1).CompareTo(tui.cCurrency));
-		// 1A once, and 10 x the sum of L(L+1)/2 over the levels from 1: 1+3, 1+3+6, 1+3+6+10.
-		Assert.Equal("1.04A", Mice.Calculation_AllPrice(tui, 2).ToString());
-		Assert.Equal("1.1A", Mice.Calculation_AllPrice(tui, 3).ToString());
-		Assert.Equal("1.2A", Mice.Calculation_AllPrice(tui, 4).ToString());
+		// The single-level prices summed: 1A a level, and 10 x the sum of L(L+1)/2 over the
+		// levels from 1: 1+3, 1+3+6, 1+3+6+10.
+		Assert.Equal("2.04A", Mice.Calculation_AllPrice(tui, 2).ToString());
+		Assert.Equal("3.1A", Mice.Calculation_AllPrice(tui, 3).ToString());
+		Assert.Equal("4.2A", Mice.Calculation_AllPrice(tui, 4).ToString());
 		// Ten levels or more: 10 x (26 - 1), the multipliers of levels 11 and 1.
 		Assert.Equal("250", Mice.Calculation_Power(tui, 10).ToString());
 
@@ -100,15 +101,15 @@ public class UpgradeTests : GameTest {
 	[Fact]
 	public void PowerAfterEachUpgrade_EqualsPowerAfterReload() {
 		StartGame();
-		for(int iLv = 2; iLv <= 17; iLv++) {
+		for(int iLv = 2; iLv <= 25; iLv++) {
 			AddMoney(1, 3);
 			Assert.True(Mice.OnProcessUpGrade(GDE_Mouse_Type.GDE_Mouse_Tui, 1));
 			BigData power = Mice.GetMouseInfo(GDE_Mouse_Type.GDE_Mouse_Tui).cPower.GetData();
 			Restart();
 			Assert.Equal(power.ToString(), Mice.GetMouseInfo(GDE_Mouse_Type.GDE_Mouse_Tui).cPower.ToString());
 		}
-		// 10 x the sum of floor(0.3 i) + 1 for i = 1 to 17.
-		Assert.Equal("550", Mice.GetMouseInfo(GDE_Mouse_Type.GDE_Mouse_Tui).cPower.ToString());
+		// 10 x the sum of floor(0.3 i) + 1 for i = 1 to 25.
+		Assert.Equal("1.11A", Mice.GetMouseInfo(GDE_Mouse_Type.GDE_Mouse_Tui).cPower.ToString());
 	}
 
 	[Fact]
