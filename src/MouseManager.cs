@@ -972,8 +972,8 @@ public class MouseManager : MonoSingleton<MouseManager> {
 			int _iCurTempMul = _iLv % 10;
 			// Each constant is the multiplier + 1 at the first level of its residue from 6 to 15,
 			// so the count of tens starts at level 6: level 27 gives 2 and the case 7 constant 13.
-			// Ten levels on, the multiplier grows by the constant + 30 for residues 6 to 9, but by
-			// 1, 2, 3, 4, 6 and 8 less for residues 0 to 5, which those cases take off a ten.
+			// Over the first ten levels from there the multiplier grows by the constant + 30, but
+			// for residues 0 to 5 by 1, 2, 3, 4, 6 and 8 less, which those cases take off each ten.
 			long _iCurMul = (_iLv - 6) / 10;
 			switch(_iCurTempMul) {
 				case 0:
