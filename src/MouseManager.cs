@@ -190,7 +190,7 @@ public class MouseManager : MonoSingleton<MouseManager> {
 		if(GetMouseObjCount() != 1) {
 			// This puts about half the spawned mice, rounded up, into random play mode. Picks are
 			// random with replacement, so the same mouse can be chosen twice.
-			int uiCount = GetMouseObjCount() - (int)((float)GetMouseObjCount() * 0.5f);
+			int uiCount = GetMouseObjCount() - (int)(GetMouseObjCount() * 0.5f);
 			for(int i = 0; i < uiCount; i++) {
 				GetRandomMouseObj().SetRandomPlayMode();
 			}
@@ -634,7 +634,7 @@ public class MouseManager : MonoSingleton<MouseManager> {
 		mouseInfo.type = _data.type;
 		mouseInfo.iLv = _data.iLv;
 		mouseInfo.iCostum = _data.iCostum;
-		mouseInfo.cPower.Add((long)dbData.Power);
+		mouseInfo.cPower.Add(dbData.Power);
 		mouseInfo.cCurrency.Add(dbData.Price, dbData.Price_Unit);
 		mouseInfo.dbData = dbData;
 		mouseDataDic.Add(_data.type, mouseInfo);
@@ -1041,7 +1041,7 @@ public class MouseManager : MonoSingleton<MouseManager> {
 
 				//db에 있는 마우스에 현재 값 받아오기
 				CalTempData.Clear();
-				CalTempData.Add((long)gData.Power);					//현재 값에 db에 있는 파워 더하기
+				CalTempData.Add(gData.Power);					//현재 값에 db에 있는 파워 더하기
 				long _uilvCal = Cal_MulPower(_info.Value.iLv);			//현재 레벨에 맞는 증가 값 만큼 파워 증가 시키고
 				_info.Value.cPower.Clear();
 				// Level 0 mice are left with zero power and contribute nothing to the global
@@ -1078,7 +1078,7 @@ public class MouseManager : MonoSingleton<MouseManager> {
 		power.Clear();
 
 		CalTempData.Clear();
-		CalTempData.Add((long)_mouseInfo.dbData.Power);	//현재 값에 db에 있는 파워 더하기
+		CalTempData.Add(_mouseInfo.dbData.Power);	//현재 값에 db에 있는 파워 더하기
 		long _uilvCal = 0;									//현재 레벨에 맞는 증가 값 만큼 파워 증가 시키고
 		// More than 9 levels uses the difference of two cumulative values. Fewer levels step per
 		// level through iLv + 1 to iLv + _iUpLv, with Cal_MulPower's index, which starts at 1.
@@ -1140,15 +1140,15 @@ public class MouseManager : MonoSingleton<MouseManager> {
 			CalTempData.Add((int)((float)_mouseinfo.dbData.Price * (float)_mouseinfo.dbData.PriceUp_Ratio * 0.001f));	//2개의 값 곱하기! cCurrency * db에서 받아온 값
 		} else {
 			CalTempData.Add(_mouseinfo.dbData.Price, (_mouseinfo.dbData.Price_Unit - 1));
-			CalTempData.Mul((int)((float)_mouseinfo.dbData.PriceUp_Ratio * 0.1f));
+			CalTempData.Mul((int)(_mouseinfo.dbData.PriceUp_Ratio * 0.1f));
 		}
 		long temp = 0;
 		if(_iCurLv % 2 == 0) {
-			temp = ((long)(_iCurLv - 1)) * (long)(_iCurLv * 0.5);
+			temp = (_iCurLv - 1) * (long)(_iCurLv * 0.5);
 		} else {
-			temp = ((long)(_iCurLv - 1)) * (long)((_iCurLv - 1) * 0.5) + (long)((_iCurLv - 1) * 0.5);
+			temp = (_iCurLv - 1) * (long)((_iCurLv - 1) * 0.5) + (long)((_iCurLv - 1) * 0.5);
 		}
-		long _uilCurCal = (long)_iCurLv + temp;
+		long _uilCurCal = _iCurLv + temp;
 		// For a multi-level buy, _iCalResult sums the per-level terms for all _iUpLv levels in one
 		// closed form instead of looping over the levels. With _iUpLv == 1 it reduces to
 		// _uilCurCal.
@@ -1159,20 +1159,20 @@ public class MouseManager : MonoSingleton<MouseManager> {
 			if(_iUpTemp % 2 == 0) {
 				// The float bound runs i from 0 while i < n/2. For an even n=4 this gives i=0,1,
 				// summing 1*4 + 2*3 = 10, which is then doubled to 20.
-				for(int i = 0; i < ((float)_iUpTemp * 0.5f); i++) {
+				for(int i = 0; i < _iUpTemp * 0.5f; i++) {
 					_uilUpSum += (i + 1) * (_iUpTemp - i);
                 }
 				_uilUpSum *= 2;
-				_uilUpSum2 = ((long)(_iUpTemp - 1) * (long)(_iUpTemp * 0.5) + (long)_iUpTemp);
+				_uilUpSum2 = (_iUpTemp - 1) * (long)(_iUpTemp * 0.5) + _iUpTemp;
 			} else {
-				for(int i = 0; i < ((float)(_iUpTemp - 1) * 0.5f); i++) {
+				for(int i = 0; i < (_iUpTemp - 1) * 0.5f; i++) {
 					_uilUpSum += (i + 1) * (_iUpTemp - i);
 				}
 				_uilUpSum *= 2;
 				// This adds the middle term that an odd count leaves unpaired. For n=3, i=0 gives
 				// 1*3, doubled to 6, plus floor(0.25*3*5 + 0.25) = 4, for 10 in total.
-				_uilUpSum += (long)(0.25f * (float)_iUpTemp * ((float)_iUpTemp + 2) + 0.25f);
-				_uilUpSum2 = ((long)(_iUpTemp-1) * (long)((_iUpTemp - 1) * 0.5) + (long)((_iUpTemp - 1) * 0.5) + _iUpTemp);
+				_uilUpSum += (long)(0.25f * _iUpTemp * (_iUpTemp + 2f) + 0.25f);
+				_uilUpSum2 = (_iUpTemp - 1) * (long)((_iUpTemp - 1) * 0.5) + (long)((_iUpTemp - 1) * 0.5) + _iUpTemp;
 			}
 			// Every term is a long but _iCurLv and _iUpLv are ints. Very large level spans could
 			// still overflow long before BigData.Mul sees the value.
@@ -1438,7 +1438,7 @@ public class MouseManager : MonoSingleton<MouseManager> {
 
 		if(temp == null) return true;
 
-		return temp.iLv < GameData.GetInstance().constant_EnableLvForMeetNewChar ? true : false;
+		return temp.iLv < GameData.GetInstance().constant_EnableLvForMeetNewChar;
 	}
 
 	public bool HasMouseCostume(GDE_Mouse_Type _eType, int _iCostume) {
