@@ -1279,7 +1279,7 @@ public class MouseManager : MonoSingleton<MouseManager> {
 			} else {
 				// This only checks affordability. UpGrade_Mouse recomputes the same price and
 				// deducts it.
-				if(GameData.GetInstance().CompareWithCurrentMoney(MonoSingleton<MouseManager>.instance.Calculation_AllPrice(info, _iUpgradeLv).GetData()) != ECompareType.Low) {
+				if(GameData.GetInstance().CompareWithCurrentMoney(Calculation_AllPrice(info, _iUpgradeLv).GetData()) != ECompareType.Low) {
 					UpGrade_Mouse(ref info, _iUpgradeLv);
 					return true;
 				}
@@ -1316,7 +1316,7 @@ public class MouseManager : MonoSingleton<MouseManager> {
 		int _iCal = (iRemainLv < _iUp) ? iRemainLv : _iUp;
 
 		//돈 소모
-		GameData.GetInstance().MoneyPay(MonoSingleton<MouseManager>.instance.Calculation_AllPrice(_info, _iCal).GetData());
+		GameData.GetInstance().MoneyPay(Calculation_AllPrice(_info, _iCal).GetData());
 
 		//여기서 조건 처리 마우스타입 휠이면 탭 증가 값 증가 아니면 자동 증가 값 증가
 		upgradeTemp.Clear();
