@@ -959,13 +959,13 @@ public class MouseManager : MonoSingleton<MouseManager> {
 	//레벨 올리기 / 초기 계산
 	private long Cal_MulPower(int _iLv) {
 		//계산된 총 가격
-		long fTotal = 0;
+		long lTotal = 0;
 
 		//레벨이 5이하 일때 연산 압에서 증가 값이 1 미만이 나온다 그래서 바로 증가 값을 곱해서 가격 구함 
 		if(_iLv < 6) {
 			for(int i = 1; i < _iLv + 1; i++) {
 				//소수점 내림 (int로 형변환)
-				fTotal += (long)(i * 0.3) + 1;
+				lTotal += (long)(i * 0.3) + 1;
 			}	//for
 		} else {
 			//(더 작은 가격을 계산하기 위한)multiple 
@@ -977,41 +977,41 @@ public class MouseManager : MonoSingleton<MouseManager> {
 			long _iCurMul = (_iLv - 6) / 10;
 			switch(_iCurTempMul) {
 				case 0:
-					fTotal = Cal_Power(23, _iCurMul) - _iCurMul;
+					lTotal = Cal_Power(23, _iCurMul) - _iCurMul;
 					break;
 				case 1:
-					fTotal = Cal_Power(27, _iCurMul) - 2 * _iCurMul;
+					lTotal = Cal_Power(27, _iCurMul) - 2 * _iCurMul;
 					break;
 				case 2:
-					fTotal = Cal_Power(31, _iCurMul) - 3 * _iCurMul;
+					lTotal = Cal_Power(31, _iCurMul) - 3 * _iCurMul;
 					break;
 				case 3:
-					fTotal = Cal_Power(35, _iCurMul) - 4 * _iCurMul;
+					lTotal = Cal_Power(35, _iCurMul) - 4 * _iCurMul;
 					break;
 				case 4:
-					fTotal = Cal_Power(40, _iCurMul) - 6 * _iCurMul;
+					lTotal = Cal_Power(40, _iCurMul) - 6 * _iCurMul;
 					break;
 				case 5:
-					fTotal = Cal_Power(45, _iCurMul) - 8 * _iCurMul;
+					lTotal = Cal_Power(45, _iCurMul) - 8 * _iCurMul;
 					break;
 				case 6:
-					fTotal = Cal_Power(10, _iCurMul);
+					lTotal = Cal_Power(10, _iCurMul);
 					break;
 				case 7:
-					fTotal = Cal_Power(13, _iCurMul);
+					lTotal = Cal_Power(13, _iCurMul);
 					break;
 				case 8:
-					fTotal = Cal_Power(16, _iCurMul);
+					lTotal = Cal_Power(16, _iCurMul);
 					break;
 				case 9:
-					fTotal = Cal_Power(19, _iCurMul);
+					lTotal = Cal_Power(19, _iCurMul);
 					break;
 			}
 
-			fTotal -= 1;
+			lTotal -= 1;
 		}
 
-		return fTotal;
+		return lTotal;
 	}
 
 	//레벨 올리기 / 레벨 11부터 계산 레벨 계산을 1에서 부터 합해서 나누면 11레벨 부터 계산이 되서 계산을 했습니다!
